@@ -1,0 +1,8 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace EvleNix.Library.Data.EFCore.Migrations
+{
+    public partial class init : Migration
+    {
+    }
+}
